@@ -1202,9 +1202,9 @@ namespace DocuPagePro
 			gridFields.TableStyles.Add(ts1);
 
 			//
-			// Set the dataset mappings
+			// Bind the table itself: bound to the DataSet, Mono's DataGrid drops the style's columns
 			//
-			gridFields.DataSource=dataResult;
+			gridFields.DataSource=dataResult.Tables[TableName];
 
 			//
 			// Setup event for new rows
@@ -1325,10 +1325,24 @@ namespace DocuPagePro
 			try
 			{
 				Type  dgType = dg.GetType();
-				// ColAutoResize is a non-public DataGrid method reached by reflection. If it
-				// cannot be found or invoked, the exception is only traced and column widths stay
-				// as they are.
+				// ColAutoResize is a non-public DataGrid method reached by reflection. Where it is
+				// missing, as in Mono, each column is fitted to its header and cell texts; other
+				// exceptions are only traced.
 				System.Reflection.MethodInfo BestFitColMethod = dgType.GetMethod("ColAutoResize",System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+				if (BestFitColMethod==null)
+				{
+					GridColumnStylesCollection styles=dg.TableStyles[0].GridColumnStyles;
+					for (int col=0;col<styles.Count;col++)
+					{
+						int width=TextRenderer.MeasureText(styles[col].HeaderText,dg.HeaderFont).Width;
+						for (int i=0;i<((System.Data.DataTable)dg.DataSource).Rows.Count;i++)
+						{
+							width=Math.Max(width,TextRenderer.MeasureText(dg[i,col].ToString(),dg.Font).Width);
+						}
+						styles[col].Width=width+8;
+					}
+					return;
+				}
 				for(int col=dg.FirstVisibleColumn;col<dg.VisibleColumnCount;col++)
 				{
 					BestFitColMethod.Invoke(dg,new object[]{col});
@@ -1531,7 +1545,9 @@ namespace DocuPagePro
 			{
 				return;
 			}
-			treeView.Nodes.Remove(treeView.SelectedNode);
+			// Mono's TreeNodeCollection.Remove finds only its own nodes, so the selected node
+			// removes itself, at any level.
+			treeView.SelectedNode.Remove();
 			EnableTreeButtons();
 			bDirty=true;
 		}
@@ -3764,6 +3780,9 @@ namespace DocuPagePro
 			TreeNode tNew = (TreeNode)treeView.SelectedNode.Clone();
 			int Index = treeView.SelectedNode.Index;
 
+			// The last child stays where it is.
+			if (Index < tParent.Nodes.Count - 1)
+			{
 			treeView.SelectedNode.Remove();
 			// Index is taken before removal, so with A, B, C and A selected, the result is B, A,
 			// C.
@@ -3772,6 +3791,7 @@ namespace DocuPagePro
 			treeView.ExpandAll();
 			treeView.SelectedNode = tNew;
 			bDirty=true;
+			}
 		}
 
 		private void menuItem6_Click(object sender, System.EventArgs e)

@@ -2,6 +2,7 @@ namespace DocuPagePro.Tests
 {
 	using System;
 	using System.Collections.Generic;
+	using System.IO;
 	using System.Reflection;
 	using System.Windows.Forms;
 	using Xunit;
@@ -20,10 +21,11 @@ namespace DocuPagePro.Tests
 		/// The texts of the message boxes answered, in order.
 		/// </summary>
 		public List<string> Messages=new List<string>();
+		public List<string> Unexpected=new List<string>();
 
 		/// <summary>
-		/// Each answer runs on the next modal dialog that opens; a message box answer is the
-		/// DialogResult to give it.
+		/// Each answer runs on the next modal dialog that opens; a DialogResult closes it with
+		/// that result, keeping a message box's text.
 		/// </summary>
 		public Ui(params object[] steps)
 		{
@@ -31,7 +33,14 @@ namespace DocuPagePro.Tests
 			{
 				if (step is DialogResult)
 				{
-					answers.Enqueue(f => { Messages.Add((string)Field(f, "msgbox_text")); f.DialogResult=(DialogResult)step; });
+					answers.Enqueue(f =>
+					{
+						if (f.GetType().Name=="MessageBoxForm")
+						{
+							Messages.Add((string)Field(f, "msgbox_text"));
+						}
+						f.DialogResult=(DialogResult)step;
+					});
 				}
 				else
 				{
@@ -47,12 +56,24 @@ namespace DocuPagePro.Tests
 		{
 			foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
 			{
-				if (f.Modal && f.Visible && !answered.Contains(f) && answers.Count>0)
+				if (f.Modal && f.Visible && !answered.Contains(f))
 				{
 					answered.Add(f);
-					// Run after the tick: a timer does not tick again while its handler runs.
-					Action<Form> answer=answers.Dequeue();
-					f.BeginInvoke(new Action(() => answer(f)));
+					// Run after the tick: a timer does not tick again while its handler runs. A
+					// dialog that no answer expects is cancelled, so that no test hangs.
+					Action<Form> answer=answers.Count>0 ? answers.Dequeue() : (x => { Unexpected.Add(x.Text); x.DialogResult=DialogResult.Cancel; });
+					f.BeginInvoke(new Action(() =>
+					{
+						try
+						{
+							answer(f);
+						}
+						catch (Exception ex)
+						{
+							Unexpected.Add(ex.Message);
+							f.DialogResult=DialogResult.Cancel;
+						}
+					}));
 					return;
 				}
 			}
@@ -61,7 +82,8 @@ namespace DocuPagePro.Tests
 		public void Dispose()
 		{
 			timer.Dispose();
-			Assert.True(answers.Count==0, answers.Count+" dialogs expected were not opened");
+			Assert.True(answers.Count==0, answers.Count+" dialogs expected were not opened after: "+String.Join(" | ", Messages));
+			Assert.Empty(Unexpected);
 		}
 
 		/// <summary>
@@ -121,6 +143,43 @@ namespace DocuPagePro.Tests
 				}
 			}
 			throw new ArgumentException(name);
+		}
+
+		/// <summary>
+		/// Where New and Save As write the template called name.
+		/// </summary>
+		public static string TemplatePath(string name)
+		{
+			return Path.Combine(Application.StartupPath, name+".xml");
+		}
+
+		/// <summary>
+		/// The stand-in loader that the test project's build puts beside the tests.
+		/// </summary>
+		public static string Loader=Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DsAxess.exe");
+
+		/// <summary>
+		/// Makes a New template that passes ValidateTemplate: one of the stand-in's accounts and a
+		/// root node.
+		/// </summary>
+		public static void MakeValid(frmTemplate frm, string name)
+		{
+			File.Delete(TemplatePath(name));
+			using (new Ui(Fill("txtValue", name)))
+			{
+				Menu(frm, "New...");
+			}
+			Find<TextBox>(frm, "txtServer").Text="http://localhost/docushare";
+			Find<TextBox>(frm, "txtDomain").Text="DocuShare";
+			Find<TextBox>(frm, "txtLoaderPath").Text=Loader;
+			Find<TextBox>(frm, "txtLogin").Text="admin";
+			Find<TextBox>(frm, "txtPassword").Text="admin123";
+			// The default filename row is Required but neither Include nor Display.
+			frm.getDataTable().Rows[0]["Include"]=true;
+			using (new Ui(Fill("txtCollName", "Customers", "txtCollHandle", "c868")))
+			{
+				Click(frm, "cmdTreeRoot");
+			}
 		}
 
 		public static string Status(frmTemplate frm)
