@@ -34,6 +34,9 @@ namespace DocuPagePro
 			if (cbValues.Parent!=DataGridTableStyle.DataGrid)
 			{
 				DataGridTableStyle.DataGrid.Controls.Add(cbValues);
+				// Under Mono the combo box fills from its DataSource only once it is given a
+				// BindingContext of its own.
+				cbValues.BindingContext=DataGridTableStyle.DataGrid.BindingContext;
 			}
 			cbValues.Bounds=bounds;
 			cbValues.Text=GetColumnValueAtRow(source, rowNum).ToString();

@@ -1269,19 +1269,20 @@ namespace DocuPagePro
 			// Expression Value, take their defaults of false and "". The filename row labelled
 			// "Load File Name" and the title row, both Required, are what ValidateTemplate
 			// demands.
+			// set the source to this table.
+			//
+			gridFields.DataSource=(System.Data.DataTable)dataResult.Tables[TableName];
+
+			myDV=((System.Data.DataTable)gridFields.DataSource).DefaultView;
+			// AllowNew goes on before the rows: Mono's DataGrid, given a first row while AllowNew
+			// is off, never moves its current cell again.
+			myDV.AllowNew=true;
 			dataResult.Tables[TableName].Rows.Add(data0);
 			dataResult.Tables[TableName].Rows.Add(data1);
 			dataResult.Tables[TableName].Rows.Add(data2);
 			dataResult.Tables[TableName].Rows.Add(data3);
 			dataResult.Tables[TableName].Rows.Add(data4);
 			dataResult.Tables[TableName].Rows.Add(data5);
-
-			// set the source to this table.
-			//
-			gridFields.DataSource=(System.Data.DataTable)dataResult.Tables[TableName];
-
-			myDV=((System.Data.DataTable)gridFields.DataSource).DefaultView;
-			myDV.AllowNew=true;
 			ResizeGridColumns(gridFields);	
 		}
 
@@ -2242,10 +2243,11 @@ namespace DocuPagePro
 
 				// InitializeDataSet has already cleared the grid and tree, so an exception part
 				// way through leaves a partly loaded template, and the catch shows the error.
+				// AllowNew goes on before the rows are added, as in LoadDefaultDataSet.
+				myDV.AllowNew=true;
 				treeWalkXML(doc.DocumentElement,null);
 				treeView.ExpandAll();
 				ResizeGridColumns(gridFields);
-				myDV.AllowNew=true;
 				EnableTreeButtons();
 				bDirty=false;
 			}
