@@ -1265,10 +1265,6 @@ namespace DocuPagePro
 			string[] data4={"keywords","Keywords","String","false","false","true","false",""};
 			string[] data5={"author","Author","String","false","false","true","false",""};
 
-			// Rows.Add fills columns by position. The two columns left out, Expression and
-			// Expression Value, take their defaults of false and "". The filename row labelled
-			// "Load File Name" and the title row, both Required, are what ValidateTemplate
-			// demands.
 			// set the source to this table.
 			//
 			gridFields.DataSource=(System.Data.DataTable)dataResult.Tables[TableName];
@@ -1277,6 +1273,11 @@ namespace DocuPagePro
 			// AllowNew goes on before the rows: Mono's DataGrid, given a first row while AllowNew
 			// is off, never moves its current cell again.
 			myDV.AllowNew=true;
+
+			// Rows.Add fills columns by position. The two columns left out, Expression and
+			// Expression Value, take their defaults of false and "". The filename row labelled
+			// "Load File Name" and the title row, both Required, are what ValidateTemplate
+			// demands.
 			dataResult.Tables[TableName].Rows.Add(data0);
 			dataResult.Tables[TableName].Rows.Add(data1);
 			dataResult.Tables[TableName].Rows.Add(data2);
@@ -3783,8 +3784,10 @@ namespace DocuPagePro
 			int Index = treeView.SelectedNode.Index;
 
 			// The last child stays where it is.
-			if (Index < tParent.Nodes.Count - 1)
+			if (Index == tParent.Nodes.Count - 1)
 			{
+				return;
+			}
 			treeView.SelectedNode.Remove();
 			// Index is taken before removal, so with A, B, C and A selected, the result is B, A,
 			// C.
@@ -3793,7 +3796,6 @@ namespace DocuPagePro
 			treeView.ExpandAll();
 			treeView.SelectedNode = tNew;
 			bDirty=true;
-			}
 		}
 
 		private void menuItem6_Click(object sender, System.EventArgs e)
