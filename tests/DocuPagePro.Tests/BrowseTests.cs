@@ -20,9 +20,7 @@ namespace DocuPagePro.Tests
 		[Fact]
 		public void TheFileAndFolderDialogsFillThePaths()
 		{
-			// Mono's file dialog: type the file name and click Open.
-			object files=Ui.Field(frm, "openFileDialog1");
-			using (new Ui(new Action<Form>(f => { ((ComboBox)Ui.Field(files, "fileNameComboBox")).Text=Ui.Loader; ((Button)Ui.Field(files, "openSaveButton")).PerformClick(); })))
+			using (new Ui(Ui.ChooseFile(frm, Ui.Loader)))
 			{
 				Ui.Click(frm, "cmdLoaderPath");
 			}

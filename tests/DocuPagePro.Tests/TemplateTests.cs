@@ -64,12 +64,15 @@ namespace DocuPagePro.Tests
 			string xml=File.ReadAllText(Ui.TemplatePath("tplSave"));
 			Assert.DoesNotContain("admin123", xml);
 
-			frmTemplate opened=new frmTemplate(Ui.TemplatePath("tplSave"));
-			Assert.Equal(new string[]{"filename", "summary", "description", "keywords", "author", "title"}, opened.pDocushareProperties);
-			Assert.Equal("admin123", opened.pPassword);
-			Assert.Equal("http://localhost/docushare", opened.pServer);
-			Assert.Equal("Customers (c868) <Root>", opened.getTree().Nodes[0].Text);
-			opened.Dispose();
+			Ui.Find<TextBox>(frm, "txtPassword").Text="";
+			using (new Ui(DialogResult.No, Ui.ChooseFile(frm, Ui.TemplatePath("tplSave"))))
+			{
+				Ui.Menu(frm, "Open...");
+			}
+			Assert.Equal(new string[]{"filename", "summary", "description", "keywords", "author", "title"}, frm.pDocushareProperties);
+			Assert.Equal("admin123", frm.pPassword);
+			Assert.Equal("http://localhost/docushare", frm.pServer);
+			Assert.Equal("Customers (c868) <Root>", frm.getTree().Nodes[0].Text);
 		}
 
 		[Fact]

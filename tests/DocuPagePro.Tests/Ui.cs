@@ -188,6 +188,19 @@ namespace DocuPagePro.Tests
 		}
 
 		/// <summary>
+		/// Answers Mono's file dialog: types the path as the file name and clicks Open.
+		/// </summary>
+		public static Action<Form> ChooseFile(frmTemplate frm, string path)
+		{
+			object files=Field(frm, "openFileDialog1");
+			return f =>
+			{
+				((ComboBox)Field(files, "fileNameComboBox")).Text=path;
+				((Button)Field(files, "openSaveButton")).PerformClick();
+			};
+		}
+
+		/// <summary>
 		/// Answers an InputBox or CollectionFrm: fills the named boxes, then clicks OK.
 		/// </summary>
 		public static Action<Form> Fill(params string[] nameValues)
