@@ -21,6 +21,10 @@ namespace DocuPagePro.Tests
 		/// The texts of the message boxes answered, in order.
 		/// </summary>
 		public List<string> Messages=new List<string>();
+
+		/// <summary>
+		/// The dialogs that no answer expected, and the errors of answers that failed.
+		/// </summary>
 		public List<string> Unexpected=new List<string>();
 
 		/// <summary>
