@@ -1,7 +1,6 @@
 namespace DocuPagePro
 {
 	using System;
-	using System.Collections.Generic;
 	using System.Windows.Forms;
 
 	/// <summary>
@@ -19,7 +18,6 @@ namespace DocuPagePro
 		private System.Windows.Forms.Button cmdCancel;
 
 		private string expression;
-		private List<string> properties=new List<string>();
 
 		public frmExpressionBuilder(string propertyName, string expression, string[] properties)
 		{
@@ -29,7 +27,6 @@ namespace DocuPagePro
 			{
 				if (!p.Equals(""))
 				{
-					this.properties.Add(p);
 					lstProperties.Items.Add(p);
 				}
 			}
@@ -78,7 +75,7 @@ namespace DocuPagePro
 						return "A < at position "+(i+1)+" has no >";
 					}
 					string name=expression.Substring(i+1, close-i-1);
-					if (!properties.Contains(name))
+					if (!lstProperties.Items.Contains(name))
 					{
 						return "<"+name+"> is not a template property";
 					}
