@@ -1212,6 +1212,7 @@ namespace DocuPagePro
 			dataResult.Tables[TableName].ColumnChanged += new System.Data.DataColumnChangeEventHandler(this.frmTemplate_ColumnChanged);
 			// These handlers attach to the new table each time SetUpDataGrid runs.
 			dataResult.Tables[TableName].RowDeleting += new System.Data.DataRowChangeEventHandler(this.frmTemplate_RowDeleting);
+			dataResult.Tables[TableName].RowDeleted += new System.Data.DataRowChangeEventHandler(this.frmTemplate_RowDeleting);
 
 			_currencyManager = (System.Windows.Forms.CurrencyManager)this.BindingContext[gridFields.DataSource, gridFields.DataMember];
 
@@ -1935,7 +1936,7 @@ namespace DocuPagePro
 			// itself.
 			if (!File.Exists(txtLoaderPath.Text.Trim().ToString()))
 			{
-				statusBar1.Panels[0].Text="Default Image Path does not exist. Please change to valid path";
+				statusBar1.Panels[0].Text="DsAxess path does not exist. Please change to valid path";
 				return false;
 			}
 			if (txtLogin.Text.Trim().Equals(""))
@@ -2966,6 +2967,16 @@ namespace DocuPagePro
 
 		private void frmTemplate_RowDeleting(object sender, System.Data.DataRowChangeEventArgs e)
 		{
+			// Before the deletion the row's edits are accepted, so that it is marked Deleted with
+			// its values, not detached; after it, Yes removes it for good and No brings it back.
+			if (e.Row.RowState!=DataRowState.Deleted)
+			{
+				if (e.Row.RowState!=DataRowState.Detached)
+				{
+					e.Row.AcceptChanges();
+				}
+				return;
+			}
 			DialogResult result=MessageBox.Show(this,"Delete current property row","Delete row",MessageBoxButtons.YesNo,MessageBoxIcon.Information);
 			if (result == DialogResult.Yes)
 			{

@@ -113,12 +113,27 @@ namespace DocuPagePro.Tests
 		[Fact]
 		public void DeletingARowAsksFirst()
 		{
-			using (Ui ui=new Ui(DialogResult.Yes))
+			// The keywords row's header is clicked, then the Delete key pressed.
+			Action delete=() =>
 			{
-				table.DefaultView[5].Delete();
+				System.Drawing.Rectangle cell=grid.GetCellBounds(4, 0);
+				grid.GetType().GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[]{new MouseEventArgs(MouseButtons.Left, 1, cell.X-5, cell.Y+2, 0)});
+				grid.GetType().GetMethod("ProcessGridKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[]{new KeyEventArgs(Keys.Delete)});
+			};
+			using (Ui ui=new Ui(DialogResult.No))
+			{
+				delete();
 				Assert.Equal("Delete current property row", ui.Messages[0]);
 			}
+			Assert.Equal(6, table.DefaultView.Count);
+			Assert.Equal("Keywords", grid[4, 1]);
+			using (new Ui(DialogResult.Yes))
+			{
+				delete();
+			}
 			Assert.Equal(5, table.DefaultView.Count);
+			Ui.Menu(frm, "Save");
+			Assert.DoesNotContain("keywords", System.IO.File.ReadAllText(Ui.TemplatePath("tplGrid")));
 		}
 
 		[Fact]

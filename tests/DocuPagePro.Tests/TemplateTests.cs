@@ -86,6 +86,13 @@ namespace DocuPagePro.Tests
 			Assert.Equal("A root note for Hierarchy Mapping must be specified. Required", Ui.Status(frm));
 
 			Ui.MakeValid(frm, "tplSave");
+			Ui.Find<TextBox>(frm, "txtLoaderPath").Text="/no/DsAxess.exe";
+			using (new Ui(DialogResult.OK))
+			{
+				Ui.Menu(frm, "Save");
+			}
+			Assert.Equal("DsAxess path does not exist. Please change to valid path", Ui.Status(frm));
+			Ui.Find<TextBox>(frm, "txtLoaderPath").Text=Ui.Loader;
 			DataTable table=frm.getDataTable();
 			table.Rows[3]["Required"]=true;
 			table.Rows[3]["Include"]=false;
