@@ -61,7 +61,7 @@ namespace DocuPagePro.Tests
 				text.SelectionStart=3;
 				ListBox list=Ui.Find<ListBox>(f, "lstProperties");
 				list.SelectedItem="author";
-				list.GetType().GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[]{EventArgs.Empty});
+				Ui.Call(list, "OnDoubleClick", EventArgs.Empty);
 				Ui.Click(f, "cmdOK");
 			};
 			using (new Ui(build))
@@ -117,8 +117,8 @@ namespace DocuPagePro.Tests
 			Action delete=() =>
 			{
 				System.Drawing.Rectangle cell=grid.GetCellBounds(4, 0);
-				grid.GetType().GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[]{new MouseEventArgs(MouseButtons.Left, 1, cell.X-5, cell.Y+2, 0)});
-				grid.GetType().GetMethod("ProcessGridKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[]{new KeyEventArgs(Keys.Delete)});
+				Ui.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X-5, cell.Y+2, 0));
+				Ui.Call(grid, "ProcessGridKey", new KeyEventArgs(Keys.Delete));
 			};
 			using (Ui ui=new Ui(DialogResult.No))
 			{

@@ -136,6 +136,14 @@ namespace DocuPagePro.Tests
 			throw new ArgumentException(text);
 		}
 
+		/// <summary>
+		/// Calls a control's protected method, as the input a user gives would.
+		/// </summary>
+		public static void Call(Control c, string method, object e)
+		{
+			c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[]{e});
+		}
+
 		public static object Field(object o, string name)
 		{
 			for (Type t=o.GetType();t!=null;t=t.BaseType)
