@@ -1022,6 +1022,13 @@ namespace DocuPagePro
 			chkVersions.Checked=false;
 			chkCreateHierarchy.Checked=true;
 			cmbFileExt.SelectedIndex=5;	// pdf 
+			chkRenameFiles.Checked=true;
+			chkDeleteFiles.Checked=false;
+			chkShowReport.Checked=true;
+			chkSelectContent.Checked=false;
+			cmbLoadDelay.Value=0;
+			cmbMaxVersions.Value=4;
+			sDefaultCol="";
 			treeView.Nodes.Clear();
 			EnableTreeButtons();
 			// Removes rows only; the table and its event handlers stay.
@@ -1259,12 +1266,12 @@ namespace DocuPagePro
 				row6	obj_display		|	true
 				row7	obj_order		|	0	
 			*/
-			string[] data0={"filename","Load File Name","String","true","true","false","false",""};
-			string[] data1={"title","Title","String","true","true","true","false",""};
-			string[] data2={"summary","Summary","String","false","false","true","false",""};
-			string[] data3={"description","Description","String","false","false","true","false",""};
-			string[] data4={"keywords","Keywords","String","false","false","true","false",""};
-			string[] data5={"author","Author","String","false","false","true","false",""};
+			string[] data0={"filename","Load File Name","String","","true","true","false",""};
+			string[] data1={"title","Title","String","","true","true","true",""};
+			string[] data2={"summary","Summary","String","","false","false","true",""};
+			string[] data3={"description","Description","String","","false","false","true",""};
+			string[] data4={"keywords","Keywords","String","","false","false","true",""};
+			string[] data5={"author","Author","String","","false","false","true",""};
 
 			// set the source to this table.
 			//
@@ -1346,7 +1353,7 @@ namespace DocuPagePro
 					}
 					return;
 				}
-				for(int col=dg.FirstVisibleColumn;col<dg.VisibleColumnCount;col++)
+				for(int col=dg.FirstVisibleColumn;col<dg.FirstVisibleColumn+dg.VisibleColumnCount;col++)
 				{
 					BestFitColMethod.Invoke(dg,new object[]{col});
 				}
@@ -2534,7 +2541,7 @@ namespace DocuPagePro
 			// FileMode.Create truncates an existing file of the same name.
 			System.IO.FileStream fileStr = new System.IO.FileStream (fn, System.IO.FileMode.Create,System.IO.FileAccess.Write, System.IO.FileShare.Read);
 			System.IO.StreamWriter status=new System.IO.StreamWriter (fileStr);
-
+			try{
 
 			status.WriteLine("<?xml version='1.0'?>");
 			status.WriteLine("<dsLoader>");
@@ -2594,7 +2601,7 @@ namespace DocuPagePro
 					}
 					else
 					{
-						propOrders.Add(gridFields[i,GRID_ORDER_COLUMN].ToString().Trim()+":"+i.ToString());
+						propOrders.Add(gridFields[i,GRID_ORDER_COLUMN].ToString().Trim().PadLeft(10,'0')+":"+i.ToString());
 
 					}
 				}
@@ -2605,9 +2612,9 @@ namespace DocuPagePro
 			if (propOrders.Count>0)
 			{
 				string[] tmp;
-				// The sort compares strings, not numbers, so an order of "10" comes before "2".
-				// Order values must not contain ':', because the second piece of the split is
-				// taken as the row index.
+				// Orders are padded with zeros to one width, so the string sort puts "2" before
+				// "10". Order values must not contain ':', because the second piece of the split
+				// is taken as the row index.
 				propOrders.Sort();
 				for (int b=0;b<propOrders.Count;b++)
 				{
@@ -2640,7 +2647,8 @@ namespace DocuPagePro
 			status.WriteLine("  <hierarchy>");
 			status.WriteLine("    <nodes>");
 			status.WriteLine("      <node>");
-			// Requires a non-empty tree. The first top-level node's title is written here, and
+			// Requires a non-empty tree; the finally below closes the file when it is empty. The
+			// first top-level node's title is written here, and
 			// SaveTreeHierarchyNode writes only its descendants, giving the nesting treeWalkXML
 			// expects.
 			status.WriteLine("        <title><![CDATA["+treeView.Nodes[0].Text.ToString()+"]]></title>");
@@ -2649,8 +2657,12 @@ namespace DocuPagePro
 			status.WriteLine("    </nodes>");
 			status.WriteLine("  </hierarchy>");
 			status.WriteLine("</dsLoader>");
+			}
+			finally
+			{
 			status.Close();
 			fileStr.Close();
+			}
             bDirty = false;
 		}
 
@@ -2784,8 +2796,8 @@ namespace DocuPagePro
 			folderBrowserDialog1.Description="Select root folder containing data folders";
 			folderBrowserDialog1.RootFolder=Environment.SpecialFolder.Desktop;	// must select a folder and not a subfolder
 			folderBrowserDialog1.ShowNewFolderButton=false;
-			folderBrowserDialog1.ShowDialog();
-			txtDefaultPath.Text=folderBrowserDialog1.SelectedPath.ToString();
+			if (folderBrowserDialog1.ShowDialog()==DialogResult.OK)
+				txtDefaultPath.Text=folderBrowserDialog1.SelectedPath.ToString();
 		}
 		#endregion
 
@@ -3250,7 +3262,7 @@ namespace DocuPagePro
 				{
 					for (int i=0;i<((System.Data.DataTable)gridFields.DataSource).Rows.Count;i++)
 					{
-						if (labels.Equals(""))
+						if (i==0)
 						{
 							labels=gridFields[i,GRID_LABEL_COLUMN].ToString();
 						}
@@ -3281,11 +3293,9 @@ namespace DocuPagePro
 					for (int i=0;i<((System.Data.DataTable)gridFields.DataSource).Rows.Count;i++)
 					{
 						// Values are joined with tabs and split again, so a value holding a tab
-						// splits in two. While the string is still empty, the next value starts it
-						// afresh, so leading empty values are dropped; indexes match grid rows
-						// only when the first rows are non-empty. With no rows, the result is one
+						// splits in two. Element i matches row i. With no rows, the result is one
 						// empty string.
-						if (propertyNames.Equals(""))
+						if (i==0)
 						{
 							propertyNames=gridFields[i,GRID_PROPERTY_COLUMN].ToString();
 						}
@@ -3345,7 +3355,7 @@ namespace DocuPagePro
 				{
 					for (int i=0;i<((System.Data.DataTable)gridFields.DataSource).Rows.Count;i++)
 					{
-						if (propertyValidation.Equals(""))
+						if (i==0)
 						{
 							propertyValidation=gridFields[i,GRID_LENGTH_COLUMN].ToString();
 						}
@@ -3435,7 +3445,7 @@ namespace DocuPagePro
 				{
 					for (int i=0;i<((System.Data.DataTable)gridFields.DataSource).Rows.Count;i++)
 					{
-						if (propertyDisplayOrder.Equals(""))
+						if (i==0)
 						{
 							propertyDisplayOrder=gridFields[i,GRID_ORDER_COLUMN].ToString();
 						}
@@ -3753,9 +3763,8 @@ namespace DocuPagePro
 
 		private void moveNodeUp()
 		{
-			// The first top-level node never moves. A selected node inside a non-empty tree is
-			// assumed.
-			if (treeView.SelectedNode == treeView.Nodes[0])
+			// The first top-level node never moves, and nothing moves with no node selected.
+			if (treeView.SelectedNode == null || treeView.SelectedNode == treeView.Nodes[0])
 			{
 				return;
 			}
@@ -3785,7 +3794,7 @@ namespace DocuPagePro
 
 		private void moveNodeDown()
 		{
-			if (treeView.SelectedNode == treeView.Nodes[0])
+			if (treeView.SelectedNode == null || treeView.SelectedNode == treeView.Nodes[0])
 			{
 				return;
 			}

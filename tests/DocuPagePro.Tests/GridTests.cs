@@ -51,6 +51,7 @@ namespace DocuPagePro.Tests
 		public void AnExpressionRowIsBuiltFromThePropertiesAndAnUnknownNameFailsValidation()
 		{
 			table.Rows[2]["Expression"]=true;
+			table.Rows[2]["Display"]=false;
 			string error=null;
 			Action<Form> build=f =>
 			{
@@ -73,6 +74,7 @@ namespace DocuPagePro.Tests
 
 			table.Columns["Expression Value"].ReadOnly=false;
 			table.Rows[3]["Expression"]=true;
+			table.Rows[3]["Display"]=false;
 			table.Rows[3]["Expression Value"]="<nobody>";
 			using (new Ui(DialogResult.OK))
 			{

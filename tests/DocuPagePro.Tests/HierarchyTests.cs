@@ -143,6 +143,10 @@ namespace DocuPagePro.Tests
 		public void UpAndDownMoveANodeAmongItsSiblingsAndKeepTheEnds()
 		{
 			TreeNode root=tree.Nodes[0];
+			// With no node selected, Up and Down do nothing.
+			Select(null);
+			Ui.Click(frm, "cmdUpNode");
+			Ui.Click(frm, "cmdDownNode");
 			foreach (string name in new string[]{"A", "B", "C"})
 			{
 				Select(root);
@@ -193,6 +197,9 @@ namespace DocuPagePro.Tests
 				Assert.False(Ui.Find<Button>(frm, name).Enabled, name);
 			}
 			Assert.True(Ui.Find<Button>(frm, "cmdTreeRoot").Enabled);
+			// Up and Down do nothing on an empty tree.
+			Ui.Click(frm, "cmdUpNode");
+			Ui.Click(frm, "cmdDownNode");
 		}
 	}
 }

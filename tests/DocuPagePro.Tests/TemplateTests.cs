@@ -60,7 +60,10 @@ namespace DocuPagePro.Tests
 		{
 			Ui.MakeValid(frm, "tplSave");
 			frm.getDataTable().Rows[1]["Order"]="1";
-			Ui.Menu(frm, "Save");
+			using (new Ui())
+			{
+				Ui.Menu(frm, "Save");
+			}
 			string xml=File.ReadAllText(Ui.TemplatePath("tplSave"));
 			Assert.DoesNotContain("admin123", xml);
 
@@ -70,6 +73,7 @@ namespace DocuPagePro.Tests
 				Ui.Menu(frm, "Open...");
 			}
 			Assert.Equal(new string[]{"filename", "summary", "description", "keywords", "author", "title"}, frm.pDocushareProperties);
+			Assert.Equal(new string[]{"", "", "", "", "", "1"}, frm.pDocushareDisplayOrder);
 			Assert.Equal("admin123", frm.pPassword);
 			Assert.Equal("http://localhost/docushare", frm.pServer);
 			Assert.Equal("Customers (c868) <Root>", frm.getTree().Nodes[0].Text);
@@ -95,7 +99,7 @@ namespace DocuPagePro.Tests
 			Ui.Find<TextBox>(frm, "txtLoaderPath").Text=Ui.Loader;
 			DataTable table=frm.getDataTable();
 			table.Rows[3]["Required"]=true;
-			table.Rows[3]["Include"]=false;
+			table.Rows[3]["Display"]=false;
 			using (new Ui(DialogResult.OK))
 			{
 				Ui.Menu(frm, "Save");

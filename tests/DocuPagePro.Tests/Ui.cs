@@ -186,8 +186,6 @@ namespace DocuPagePro.Tests
 			Find<TextBox>(frm, "txtLoaderPath").Text=Loader;
 			Find<TextBox>(frm, "txtLogin").Text="admin";
 			Find<TextBox>(frm, "txtPassword").Text="admin123";
-			// The default filename row is Required but neither Include nor Display.
-			frm.getDataTable().Rows[0]["Include"]=true;
 			using (new Ui(Fill("txtCollName", "Customers", "txtCollHandle", "c868")))
 			{
 				Click(frm, "cmdTreeRoot");
