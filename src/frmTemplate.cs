@@ -1318,7 +1318,7 @@ namespace DocuPagePro
 			{
 				// Compares the property column exactly and returns the first matching row, or
 				// null.
-				if (gridFields[i,0].ToString().Equals(id)) // name column
+				if (gridFields[i,GRID_PROPERTY_COLUMN].ToString().Equals(id))
 				{
 					return ((System.Data.DataTable)gridFields.DataSource).Rows[i];
 				}
@@ -2494,16 +2494,16 @@ namespace DocuPagePro
 					// last child of each <property>; a property without it adds no row. Values go
 					// in by position, in GRID_*_COLUMN order.
 					mydata=new string[10];
-					mydata[0]=strName;
-					mydata[1]=strLabel;
-					mydata[2]=strDataType;
-					mydata[3]=strLength;
-					mydata[4]=strRequired;
-					mydata[5]=strInclude;
-					mydata[6]=strDisplay;
-					mydata[7]=strOrder;
-					mydata[8]=strExpression;
-					mydata[9]=strExpressionValue;
+					mydata[GRID_PROPERTY_COLUMN]=strName;
+					mydata[GRID_LABEL_COLUMN]=strLabel;
+					mydata[GRID_DATATYPE_COLUMN]=strDataType;
+					mydata[GRID_LENGTH_COLUMN]=strLength;
+					mydata[GRID_REQUIRED_COLUMN]=strRequired;
+					mydata[GRID_INCLUDE_COLUMN]=strInclude;
+					mydata[GRID_DISPLAY_COLUMN]=strDisplay;
+					mydata[GRID_ORDER_COLUMN]=strOrder;
+					mydata[GRID_EXPRESSION_COLUMN]=strExpression;
+					mydata[GRID_EXPRESSION_VALUE_COLUMN]=strExpressionValue;
 					((System.Data.DataTable)gridFields.DataSource).Rows.Add(mydata);
 					break;
 #endregion
