@@ -1233,7 +1233,7 @@ namespace DocuPagePro
 			//
 			// reset the original binding to the dataset
 			//
-			gridFields.DataSource=(System.Data.DataTable)dataResult.Tables[TableName];
+			gridFields.DataSource=dataResult.Tables[TableName];
 
 			//
 			// See if we are allowed to add a New Row in the grid
@@ -1275,7 +1275,7 @@ namespace DocuPagePro
 
 			// set the source to this table.
 			//
-			gridFields.DataSource=(System.Data.DataTable)dataResult.Tables[TableName];
+			gridFields.DataSource=dataResult.Tables[TableName];
 
 			myDV=((System.Data.DataTable)gridFields.DataSource).DefaultView;
 			// AllowNew goes on before the rows: Mono's DataGrid, given a first row while AllowNew
@@ -2090,12 +2090,12 @@ namespace DocuPagePro
 
 					if (gridFields[i,GRID_EXPRESSION_COLUMN].ToString().ToLower().Equals("true"))
 					{
-						Form frme=new frmExpressionBuilder(
+						frmExpressionBuilder frme=new frmExpressionBuilder(
 							gridFields[i,GRID_PROPERTY_COLUMN].ToString(),
 							gridFields[i,GRID_EXPRESSION_VALUE_COLUMN].ToString(),
 							pDocushareProperties);
 
-						if (!((frmExpressionBuilder)frme).ValidateExpression(gridFields[i,GRID_EXPRESSION_VALUE_COLUMN].ToString()))
+						if (!frme.ValidateExpression(gridFields[i,GRID_EXPRESSION_VALUE_COLUMN].ToString()))
 						{
 							statusBar1.Panels[0].Text="Error with ExpressionValue for property: "+gridFields[i,GRID_PROPERTY_COLUMN].ToString();
 							frme.Dispose();
@@ -2836,15 +2836,15 @@ namespace DocuPagePro
 				gridFields.CurrentCell.ColumnNumber==GRID_EXPRESSION_VALUE_COLUMN)
 			{
 				data=gridFields[gridFields.CurrentRowIndex,GRID_EXPRESSION_VALUE_COLUMN].ToString();
-				Form frm = new frmListValues();
-				((frmListValues)frm).setValues(data); 
+				frmListValues frm = new frmListValues();
+				frm.setValues(data); 
 				frm.ShowDialog();
 
 				// Expression Value is read-only in both the DataTable and the grid style, so only
 				// the list and expression dialogs can fill it. The column is writable just for
 				// this one assignment.
 				dataResult.Tables[TableName].Columns[GRID_EXPRESSION_VALUE_COLUMN].ReadOnly=false;
-				gridFields[gridFields.CurrentRowIndex,gridFields.CurrentCell.ColumnNumber]=((frmListValues)frm).pGetListValues; 
+				gridFields[gridFields.CurrentRowIndex,gridFields.CurrentCell.ColumnNumber]=frm.pGetListValues; 
 				dataResult.Tables[TableName].Columns[GRID_EXPRESSION_VALUE_COLUMN].ReadOnly=true;
 
 
@@ -2859,7 +2859,7 @@ namespace DocuPagePro
 				&
 				gridFields.CurrentCell.ColumnNumber==GRID_EXPRESSION_VALUE_COLUMN)
 			{
-				Form frme = new frmExpressionBuilder(
+				frmExpressionBuilder frme = new frmExpressionBuilder(
 					gridFields[gridFields.CurrentRowIndex,GRID_PROPERTY_COLUMN].ToString(),
 					gridFields[gridFields.CurrentRowIndex,gridFields.CurrentCell.ColumnNumber].ToString(),
 					pDocushareProperties); 
@@ -2868,7 +2868,7 @@ namespace DocuPagePro
 
 				dataResult.Tables[TableName].Columns[GRID_EXPRESSION_VALUE_COLUMN].ReadOnly=false;
 
-				gridFields[gridFields.CurrentRowIndex,gridFields.CurrentCell.ColumnNumber]=((frmExpressionBuilder)frme).getExpression(); 
+				gridFields[gridFields.CurrentRowIndex,gridFields.CurrentCell.ColumnNumber]=frme.getExpression(); 
 
 				dataResult.Tables[TableName].Columns[GRID_EXPRESSION_VALUE_COLUMN].ReadOnly=true;
 
