@@ -1453,7 +1453,6 @@ namespace DocuPagePro
 
 		private void gridFields_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			System.Windows.Forms.MouseButtons mb=e.Button;
 		}
 
 		private bool isRootNode(System.Windows.Forms.TreeNode n)
@@ -2677,7 +2676,6 @@ namespace DocuPagePro
 			// <Default>
 			string tmp="";
 			string searchString="";
-			string returnValue="";
 
 			searchString= " <Default>";
 			tmp=title.Replace(searchString,"");
@@ -2685,10 +2683,9 @@ namespace DocuPagePro
 			// is "Misc (c123)", start is 4, and Substring(6, 11-4-3) gives "c123". Without " (c",
 			// start is -1 and Substring throws.
 			int start=tmp.IndexOf(" (c");
-			string sPropName=tmp.Substring(0, start);
-			string sPropValue=tmp.Substring(start+2,tmp.Length-start-3);
-			tmp=sPropValue;
-			sDefaultCol=tmp;
+			string collname=tmp.Substring(0, start);
+			string collhandle=tmp.Substring(start+2,tmp.Length-start-3);
+			sDefaultCol=collhandle;
 		}
 
 		public void SaveTreeHierarchyNode(System.IO.StreamWriter mw, TreeNode tn, int level)
