@@ -339,7 +339,7 @@ namespace DocuPagePro
 			this.grpDocushare.TabIndex = 9;
 			this.grpDocushare.TabStop = false;
 			this.grpDocushare.Text = "Docushare Server Configuration";
-			this.grpDocushare.Enter += new System.EventHandler(this.groupBox1_Enter);
+			this.grpDocushare.Enter += new System.EventHandler(this.grpDocushare_Enter);
 			// 
 			// chkSelectContent
 			// 
@@ -431,7 +431,7 @@ namespace DocuPagePro
 			this.chkLoadType.TabIndex = 17;
 			this.chkLoadType.Text = "One Load File";
 			this.chkLoadType.Visible = false;
-			this.chkLoadType.CheckedChanged += new System.EventHandler(this.cmbLoadType_CheckedChanged);
+			this.chkLoadType.CheckedChanged += new System.EventHandler(this.chkLoadType_CheckedChanged);
 			// 
 			// cmbFileExt
 			// 
@@ -1434,7 +1434,7 @@ namespace DocuPagePro
 		#endregion
 
 		#region GridField OnEvents
-		private void groupBox1_Enter(object sender, System.EventArgs e)
+		private void grpDocushare_Enter(object sender, System.EventArgs e)
 		{
 		}
 
@@ -3212,7 +3212,7 @@ namespace DocuPagePro
 			bDirty=true;
 		}
 
-		private void cmbLoadType_CheckedChanged(object sender, System.EventArgs e)
+		private void chkLoadType_CheckedChanged(object sender, System.EventArgs e)
 		{
 			bDirty=true;
 		}
