@@ -2539,43 +2539,43 @@ namespace DocuPagePro
 			}
 			// FileMode.Create truncates an existing file of the same name.
 			System.IO.FileStream fileStr = new System.IO.FileStream (fn, System.IO.FileMode.Create,System.IO.FileAccess.Write, System.IO.FileShare.Read);
-			System.IO.StreamWriter status=new System.IO.StreamWriter (fileStr);
+			System.IO.StreamWriter writer=new System.IO.StreamWriter (fileStr);
 			try{
 
-			status.WriteLine("<?xml version='1.0'?>");
-			status.WriteLine("<dsLoader>");
-			status.WriteLine("  <templatename><![CDATA["+lblTemplateName.Text.ToString()+"]]></templatename>");
+			writer.WriteLine("<?xml version='1.0'?>");
+			writer.WriteLine("<dsLoader>");
+			writer.WriteLine("  <templatename><![CDATA["+lblTemplateName.Text.ToString()+"]]></templatename>");
 
-			status.WriteLine("  <docushare>");
-			status.WriteLine("    <server><![CDATA["+txtServer.Text.ToString()+"]]></server>");
-			status.WriteLine("    <proxy><![CDATA["+txtProxy.Text.ToString()+"]]></proxy>");
-			status.WriteLine("    <domain><![CDATA["+txtDomain.Text.ToString()+"]]></domain>");
-			status.WriteLine("    <dsaxess><![CDATA["+txtLoaderPath.Text.ToString()+"]]></dsaxess>");
-			status.WriteLine("    <rootpath><![CDATA["+txtDefaultPath.Text.ToString()+"]]></rootpath>");
-			status.WriteLine("    <user><![CDATA["+txtLogin.Text.ToString()+"]]></user>");
+			writer.WriteLine("  <docushare>");
+			writer.WriteLine("    <server><![CDATA["+txtServer.Text.ToString()+"]]></server>");
+			writer.WriteLine("    <proxy><![CDATA["+txtProxy.Text.ToString()+"]]></proxy>");
+			writer.WriteLine("    <domain><![CDATA["+txtDomain.Text.ToString()+"]]></domain>");
+			writer.WriteLine("    <dsaxess><![CDATA["+txtLoaderPath.Text.ToString()+"]]></dsaxess>");
+			writer.WriteLine("    <rootpath><![CDATA["+txtDefaultPath.Text.ToString()+"]]></rootpath>");
+			writer.WriteLine("    <user><![CDATA["+txtLogin.Text.ToString()+"]]></user>");
 			StringEncrypter se=new StringEncrypter();
 			// Written encrypted; the "password" case in treeWalkXML decrypts it.
-			status.WriteLine("    <password><![CDATA["+se.Encrypt(txtPassword.Text.ToString())+"]]></password>");
+			writer.WriteLine("    <password><![CDATA["+se.Encrypt(txtPassword.Text.ToString())+"]]></password>");
 			se=null;
-			status.WriteLine("    <expiration><![CDATA["+cmbExpiration.Value.ToString()+"]]></expiration>");
-			status.WriteLine("    <timeout><![CDATA["+cmbTimeout.Value.ToString()+"]]></timeout>");
+			writer.WriteLine("    <expiration><![CDATA["+cmbExpiration.Value.ToString()+"]]></expiration>");
+			writer.WriteLine("    <timeout><![CDATA["+cmbTimeout.Value.ToString()+"]]></timeout>");
 			// Booleans are written as "True" or "False", which Convert.ToBoolean reads back on
 			// load.
-			status.WriteLine("    <createhierarchy><![CDATA["+chkCreateHierarchy.Checked+"]]></createhierarchy>");
-			status.WriteLine("    <useversions><![CDATA["+chkVersions.Checked+"]]></useversions>");
-			status.WriteLine("    <maxversions><![CDATA["+cmbMaxVersions.Value+"]]></maxversions>");
-			status.WriteLine("    <defaultext><![CDATA["+cmbFileExt.Text+"]]></defaultext>");
-			status.WriteLine("    <loadtype><![CDATA["+chkLoadType.Checked+"]]></loadtype>");
-			status.WriteLine("    <renamefiles><![CDATA["+chkRenameFiles.Checked+"]]></renamefiles>");
-			status.WriteLine("    <deletefiles><![CDATA["+chkDeleteFiles.Checked+"]]></deletefiles>");
-			status.WriteLine("    <showreport><![CDATA["+chkShowReport.Checked+"]]></showreport>");
-            status.WriteLine("	<selecttext><![CDATA[" + chkSelectContent.Checked + "]]></selecttext>");
-            status.WriteLine("    <loaddelay><![CDATA["+cmbLoadDelay.Value.ToString()+"]]></loaddelay>");
-			status.WriteLine("  </docushare>");
+			writer.WriteLine("    <createhierarchy><![CDATA["+chkCreateHierarchy.Checked+"]]></createhierarchy>");
+			writer.WriteLine("    <useversions><![CDATA["+chkVersions.Checked+"]]></useversions>");
+			writer.WriteLine("    <maxversions><![CDATA["+cmbMaxVersions.Value+"]]></maxversions>");
+			writer.WriteLine("    <defaultext><![CDATA["+cmbFileExt.Text+"]]></defaultext>");
+			writer.WriteLine("    <loadtype><![CDATA["+chkLoadType.Checked+"]]></loadtype>");
+			writer.WriteLine("    <renamefiles><![CDATA["+chkRenameFiles.Checked+"]]></renamefiles>");
+			writer.WriteLine("    <deletefiles><![CDATA["+chkDeleteFiles.Checked+"]]></deletefiles>");
+			writer.WriteLine("    <showreport><![CDATA["+chkShowReport.Checked+"]]></showreport>");
+            writer.WriteLine("	<selecttext><![CDATA[" + chkSelectContent.Checked + "]]></selecttext>");
+            writer.WriteLine("    <loaddelay><![CDATA["+cmbLoadDelay.Value.ToString()+"]]></loaddelay>");
+			writer.WriteLine("  </docushare>");
 
 #region Template Properties
 			string props="";
-			status.WriteLine("  <properties>");
+			writer.WriteLine("  <properties>");
 			for (int i=0;i<((System.Data.DataTable)gridFields.DataSource).Rows.Count;i++)
 			{
 				// An exception for a row is swallowed and that row is left out of the file.
@@ -2596,7 +2596,7 @@ namespace DocuPagePro
 					// collected as "order:rowIndex" and written after all of them.
 					if (gridFields[i,GRID_ORDER_COLUMN].ToString().Trim().Equals(""))
 					{
-						status.WriteLine(props);
+						writer.WriteLine(props);
 					}
 					else
 					{
@@ -2631,35 +2631,35 @@ namespace DocuPagePro
 						props+="      <expression><![CDATA["+gridFields[Convert.ToInt32(tmp[1]),GRID_EXPRESSION_COLUMN].ToString()+"]]></expression>\n";
 						props+="      <expressionvalue><![CDATA["+gridFields[Convert.ToInt32(tmp[1]),GRID_EXPRESSION_VALUE_COLUMN].ToString()+"]]></expressionvalue>\n";
 						props+="    </property>\n";
-						status.WriteLine(props);
+						writer.WriteLine(props);
 					}
 					catch (Exception)
 					{}
 				}
 			}
-			status.WriteLine("  </properties>");
+			writer.WriteLine("  </properties>");
 #endregion
 
 			//
 			// Walk Hierarchy Tree
 			//
-			status.WriteLine("  <hierarchy>");
-			status.WriteLine("    <nodes>");
-			status.WriteLine("      <node>");
+			writer.WriteLine("  <hierarchy>");
+			writer.WriteLine("    <nodes>");
+			writer.WriteLine("      <node>");
 			// Requires a non-empty tree; the finally below closes the file when it is empty. The
 			// first top-level node's title is written here, and
 			// SaveTreeHierarchyNode writes only its descendants, giving the nesting treeWalkXML
 			// expects.
-			status.WriteLine("        <title><![CDATA["+treeView.Nodes[0].Text.ToString()+"]]></title>");
-			SaveTreeHierarchyNode(status, treeView.Nodes[0],0);
-			status.WriteLine("      </node>");
-			status.WriteLine("    </nodes>");
-			status.WriteLine("  </hierarchy>");
-			status.WriteLine("</dsLoader>");
+			writer.WriteLine("        <title><![CDATA["+treeView.Nodes[0].Text.ToString()+"]]></title>");
+			SaveTreeHierarchyNode(writer, treeView.Nodes[0],0);
+			writer.WriteLine("      </node>");
+			writer.WriteLine("    </nodes>");
+			writer.WriteLine("  </hierarchy>");
+			writer.WriteLine("</dsLoader>");
 			}
 			finally
 			{
-			status.Close();
+			writer.Close();
 			fileStr.Close();
 			}
             bDirty = false;
